@@ -52,5 +52,11 @@ namespace AXTestService.Tests
                 Assert.Contains("An error occurred in object creation or Axapta logon: {Company DAT does not exist.}", error);
             }
         }
+
+        [Fact]
+        public void GetDisplayMethodValueReturnsTheBuildNumber()
+        {
+            Assert.Equal(BuildNo, new CallAX().getDisplayMethodValue("CustTable", "", 4, "DAT", 0));
+        }
     }
 }
