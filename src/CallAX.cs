@@ -32,8 +32,7 @@ namespace AXTestService
         {
             // The dataareaid argument serves as the logon company, with language fixed to en-us.
             connectSession(env, "en-us", dataareaid);
-            string retVal = ((string)axSession.CallStaticClassMethod("ApplicationVersion", "applBuildNo"));
-            return retVal;
+            return (string)axSession.CallStaticClassMethod("ApplicationVersion", "applBuildNo");
         }
     }
 }
